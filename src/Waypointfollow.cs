@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class Waypointfollow : MonoBehaviour {
+
+	public GameObject waypointparent;
+	public List<Transform> waypoints = new List<Transform>();
+	public float speed;
+	public int wayindex = 1;
+	public float waydistance;
+	public float distance;
+	public int currentWaypoint;
+	public float inputSteer;
+	public float inputTorque;
+	// Use this for initialization
+	void Start () {
+	// Runners visit waypoints in the child order under waypointparent.
+	for (int i = 0 ; i < waypointparent.transform.childCount; i++) {
+				waypoints.Add (waypointparent.transform.GetChild (i).transform);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// World position; the direction is taken on the next line.
+		Vector3 relativeWaypointposition = (waypoints[currentWaypoint].position);
+		Quaternion newrotation =  Quaternion.LookRotation(relativeWaypointposition - transform.position,Vector3.up);
+
+		// Turns by Time.deltaTime * speed of the remaining angle each frame, so a higher speed
+		// turns faster.
+		transform.rotation = Quaternion.Slerp(transform.rotation, newrotation,Time.deltaTime * speed);  
+		NavigateTowardsWaypoint ();
+	}
+
+
+	void GetWaypoints()
+	{
+		
+	}
+
+	void NavigateTowardsWaypoint()
+	{
+		// Target is flattened to the runner's height, so only horizontal distance counts toward
+		// the 0.05 reach radius.
+		Vector3 relativePurpose = transform.InverseTransformPoint(new Vector3 (waypoints [currentWaypoint].position.x,transform.position.y,waypoints [currentWaypoint].position.z));
+		if (relativePurpose.magnitude < 0.05f) {
+			currentWaypoint++;
+		}
+	}
+}
