@@ -184,7 +184,6 @@ public class Gamemanger : MonoBehaviour {
 		Playertime.text = Getplayertime;
 		//Enable Gameover Screen
 		gameoverscreen.SetActive(true);
-		horsetiming.Insert(rank,200);
 		//Here Game set horse rank
 		for (int i = 0; i < aihorsefaultdection.Count; i++) 
 		{
@@ -200,8 +199,9 @@ public class Gamemanger : MonoBehaviour {
 		// Fewer faults rank higher, index 0 is first. Player 3, AI [2,3,5,6]: the AI becomes
 		// [2,4,5,6], sorted [2,3,4,5,6], rank 1.
 		rank = aihorsefaultdection.LastIndexOf(Faultscount);
-		// Label and name lists take the player at rank so their indices line up with the sorted
-		// fault list.
+		// Label, name and time lists take the player at rank so their indices line up with the
+		// sorted fault list.
+		horsetiming.Insert(rank,200);
 		aihoreslable.Insert(rank, Playeranklable);
 		horsenames.Insert(rank, "You");
 		for (int i = 0; i < aihoreslable.Count; i++) 
@@ -213,9 +213,8 @@ public class Gamemanger : MonoBehaviour {
 				UILabel faults  = aihoreslable[i].transform.Find("Fault").GetComponent<UILabel>();
 				faults.text = string.Empty + aihorsefaultdection[i];
 				UILabel time  = aihoreslable[i].transform.Find("Time").GetComponent<UILabel>();
-				// Minutes are always shown as 1. Time 75.5 reads "1:15:30", the same field format
-				// as Timer.
-				time.text = string.Empty +"1:"+Mathf.FloorToInt(horsetiming[i]%60) +":"+Mathf.FloorToInt(horsetiming[i]*60%60);
+				// Time 75.5 reads "1:15:30", the same field format as Timer.
+				time.text = string.Empty +Mathf.FloorToInt(horsetiming[i]/60)+":"+Mathf.FloorToInt(horsetiming[i]%60) +":"+Mathf.FloorToInt(horsetiming[i]*60%60);
 			}
 			//Tween position of all the horses score and arrange them according to Stable sorting bases on aihorsededection
 			TweenPosition.Begin(aihoreslable[i].gameObject,1f,new Vector3(0,offset,0));

@@ -18,6 +18,7 @@ public class Soundmanger : MonoBehaviour {
 	}
 	public void Jumpsound()
 	{
+		audio.PlayOneShot(Horsejumpsound);
 	}
 	IEnumerator Startsound()
 	{
