@@ -114,7 +114,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < live.Length; j++)
 				{
 					Collider a = live[i], b = live[j];
-					if ((a.isTrigger || b.isTrigger) && a.transform.root != b.transform.root && a.Overlaps(b))
+					if ((a.isTrigger || b.isTrigger) && a.Overlaps(b))
 					{
 						now.Add((a, b));
 						if (!touching.Contains((a, b)))

@@ -13,7 +13,7 @@ public class PartsTests
 		for (int hurdle = 0; hurdle < 3; hurdle++)
 		{
 			Until(() => Time.timeScale == 0, 20);
-			Assert.True(AudioListener.pause);
+			Assert.True(AudioListener.pause && Shown("Jump"));
 			Assert.Contains(hurdle == 0 ? "Perfect jump time will give you" : "Tap on Jump button", Text("Message"));
 			Scenes.Click("Jump");
 			Assert.Equal(1, Time.timeScale);
@@ -30,10 +30,12 @@ public class PartsTests
 	{
 		Load(0);
 		GameObject path = new GameObject("Path");
-		foreach (float x in new[] { 10f, 20f })
-			new GameObject("Point").transform.parent = path.transform;
-		path.transform.GetChild(0).localPosition = new Vector3(10, 0, 0);
-		path.transform.GetChild(1).localPosition = new Vector3(20, 0, 10);
+		foreach (Vector3 point in new[] { new Vector3(10, 0, 0), new Vector3(20, 0, 10) })
+		{
+			Transform waypoint = new GameObject("Point").transform;
+			waypoint.parent = path.transform;
+			waypoint.localPosition = point;
+		}
 		Waypointfollow runner = new GameObject("Runner").AddComponent<Waypointfollow>();
 		runner.waypointparent = path;
 		runner.speed = 2;
