@@ -28,7 +28,6 @@ namespace UnityEngine
 
 	public class Collider : Component
 	{
-		public bool enabled = true;
 		public bool isTrigger;
 		public Vector3 center;
 
