@@ -105,6 +105,7 @@ public static class Scenes
 			Box(Make("Hurdle zone", null, 0, 2, z - 3), new Vector3(20, 6, 1), "hurdles");
 			GameObject bar = Make("Bar", null, 0, 0.5f, z);
 			Box(bar, new Vector3(20, 1, 0.2f), "Untagged").gameObject.AddComponent<Hurdles>();
+			Make("Particle", bar.transform);
 			GameObject effect = Make("Effect", bar.transform);
 			Box(effect, new Vector3(20, 1, 0.2f), "Untagged").gameObject.AddComponent<Hurdleseffect>();
 			effect.AddComponent<Rigidbody>().isKinematic = true;

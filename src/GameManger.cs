@@ -36,7 +36,7 @@ public class Gamemanger : MonoBehaviour {
 	int horsecount;
 	public List<string> horsenames = new List<string>();
 	string Getplayertime;
-	InterstitialAd interstitial;
+	static InterstitialAd interstitial;
 
 	void Start () {
 		Debug.Log("KM: Starting Game:" + Time.time);

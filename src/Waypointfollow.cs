@@ -14,7 +14,7 @@ public class Waypointfollow : MonoBehaviour {
 	public float inputTorque;
 	// Use this for initialization
 	void Start () {
-	// Runners visit waypoints in the child order under waypointparent.
+	// Runners visit waypoints in the child order under waypointparent, and start over after the last.
 	for (int i = 0 ; i < waypointparent.transform.childCount; i++) {
 				waypoints.Add (waypointparent.transform.GetChild (i).transform);
 		}
@@ -44,7 +44,7 @@ public class Waypointfollow : MonoBehaviour {
 		// the 0.05 reach radius.
 		Vector3 relativePurpose = transform.InverseTransformPoint(new Vector3 (waypoints [currentWaypoint].position.x,transform.position.y,waypoints [currentWaypoint].position.z));
 		if (relativePurpose.magnitude < 0.05f) {
-			currentWaypoint++;
+			currentWaypoint = (currentWaypoint + 1) % waypoints.Count;
 		}
 	}
 }

@@ -38,8 +38,8 @@ public class PartsTests
 		}
 		Waypointfollow runner = new GameObject("Runner").AddComponent<Waypointfollow>();
 		runner.waypointparent = path;
-		runner.speed = 2;
-		Engine.Run(0.5f);
+		runner.speed = 10;
+		Engine.Run(0.3f);
 		Assert.True(runner.transform.forward.x > 0.5f);
 		runner.transform.position = new Vector3(10, 0, 0.06f);
 		Engine.Run(Engine.Step);
@@ -47,6 +47,11 @@ public class PartsTests
 		runner.transform.position = new Vector3(10, 0, 0.04f);
 		Engine.Run(Engine.Step);
 		Assert.Equal(1, runner.currentWaypoint);
+		runner.transform.position = new Vector3(20, 0, 10.04f);
+		Engine.Run(Engine.Step);
+		Assert.Equal(0, runner.currentWaypoint);
+		Engine.Run(0.3f);
+		Assert.True(runner.transform.forward.x < -0.5f);
 	}
 
 	[Fact]

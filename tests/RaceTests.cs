@@ -46,7 +46,7 @@ public class RaceTests
 		foreach (Aihorse ai in UnityEngine.Object.FindObjectsOfType<Aihorse>())
 			ai.GetComponent<Horsemoment>().Horsespeed = 5;
 		GameObject bar = GameObject.Find("Bar");
-		Rigidbody effect = bar.transform.GetChild(0).rigidbody;
+		Rigidbody effect = bar.transform.GetChild(1).rigidbody;
 		Horsemoment player = Player.GetComponent<Horsemoment>();
 		Until(() => Text("Fault") == "1");
 		Assert.Equal("Missed Timing", Text("Feedback"));
@@ -57,7 +57,7 @@ public class RaceTests
 		Engine.Run(0.7f);
 		Assert.False(Shown("Feedback"));
 		Engine.Run(1.2f);
-		Assert.Equal(0, bar.transform.childCount);
+		Assert.Equal(1, bar.transform.childCount);
 		Until(() => Player.position.z > 91);
 		Assert.Equal("3", Text("Fault"));
 	}
