@@ -60,14 +60,14 @@ public class Gamemanger : MonoBehaviour {
 		// duplicate repeats the step.
 		for (int i = 0; i < 4; i++) 
 		{
-			int temp = Random.Range(2,7);
-			if(aihorsefaultdection.Contains(temp))
+			int faults = Random.Range(2,7);
+			if(aihorsefaultdection.Contains(faults))
 			{
 				Debug.Log("clone found");
 				i--;
 			}
 			else
-				aihorsefaultdection.Add(temp);
+				aihorsefaultdection.Add(faults);
 		}
 		Namerandomize();
 
@@ -95,12 +95,12 @@ public class Gamemanger : MonoBehaviour {
 				horses[i].transform.FindChild("Jokey").renderer.material = jockeymat[Random.Range(0,jockeymat.Length)];
 			}
 			//Clamm the speed and apply random speed to alll this horses
-			Horsemoment speed = horses[i].GetComponent<Horsemoment>();
+			Horsemoment horsemoment = horses[i].GetComponent<Horsemoment>();
 			// Movement stays off until the countdown ends.
-			speed.enabled = false;
+			horsemoment.enabled = false;
 			// Needs at least 5 horseproperties. Speed 0.7 becomes 7 units/s. Horsemoment.Start
 			// overrides the player's speed.
-			speed.Horsespeed = Horsedata.horsedata_ref.horseproperties[Random.Range(0,5)].speed*10;
+			horsemoment.Horsespeed = Horsedata.horsedata_ref.horseproperties[Random.Range(0,5)].speed*10;
 			Animator anim = horses[i].GetComponent<Animator>();
 			anim.SetBool("Startrace",false);
 			anim.SetFloat("Horseidle",Random.Range(0f,1f));

@@ -28,8 +28,8 @@ public class Jumpdection : MonoBehaviour
 	IEnumerator Increasespeed(GameObject horse)// increrse horse speed
 	{
 		yield return new WaitForSeconds(0.1f);
-		Horsemoment speed = horse.gameObject.transform.root.GetComponent<Horsemoment>();
-		speed.Incresespeed();
+		Horsemoment horsemoment = horse.gameObject.transform.root.GetComponent<Horsemoment>();
+		horsemoment.Incresespeed();
 		yield return new WaitForSeconds(2f);
 		hitdection = false;
 

@@ -53,9 +53,8 @@ public static class UtilityEnumerableOverrides
     {
         //Set flag to seed the evaluation with the required starting framing for any MaxBy set. This removes any need for LINQ.
         bool blSeed = true;
-        // In this method ttLowest and ttLowestValue hold the highest item and key found so far.
-        T ttLowest = default(T);
-        C ttLowestValue = default(C);
+        T ttHighest = default(T);
+        C ttHighestValue = default(C);
         IComparer<C> comparer = Comparer<C>.Default;
 
         //Loop through each of the items in the dataset in turn.
@@ -64,8 +63,8 @@ public static class UtilityEnumerableOverrides
             //If it is the first item in the data set, seed the evaluation with this data, and mark that the loop should no longer seed.
             if (blSeed)
             {
-                ttLowest = item;
-                ttLowestValue = keySelector(item);
+                ttHighest = item;
+                ttHighestValue = keySelector(item);
                 blSeed = false;
             }
             else
@@ -74,17 +73,17 @@ public static class UtilityEnumerableOverrides
                 C ttCompareValue = keySelector(item);
                 // Strictly greater than, so the earliest of equal maximum keys wins; keys 2, 8, 8
                 // return the item holding the first 8.
-                if (comparer.Compare(ttCompareValue, ttLowestValue) > 0)
+                if (comparer.Compare(ttCompareValue, ttHighestValue) > 0)
                 {
                     //If the item is higher than the highest, update the highest and update the basis of the comparison value.
-                    ttLowest = item;
-                    ttLowestValue = ttCompareValue;
+                    ttHighest = item;
+                    ttHighestValue = ttCompareValue;
                 }
             }
         }
 
         //Finally return the highest value.
-        return ttLowest;
+        return ttHighest;
     }
 
     //Finds the array index of the max value in an <IComparable> dataset.
@@ -102,17 +101,17 @@ public static class UtilityEnumerableOverrides
         }
 
         //We use the first item in the dataset as the starting value for the comparison.
-        var first = sequence.First();
+        var largest = sequence.First();
 
         //Loop through each item of the sequence to work out which is the largest.
         foreach (var item in sequence)
         {
             //First check if nIndexOfMax is still at -1. If so, we assign the first index without a comparison,
             //otherwise we compare the item against the largest value found so far.
-            if (nIndexOfMax < 0 || item.CompareTo(first) > 0)
+            if (nIndexOfMax < 0 || item.CompareTo(largest) > 0)
             {
                 // Ties keep the first index; values 2, 7, 7, 4 give index 1.
-                first = item;
+                largest = item;
                 nIndexOfMax = nIndex;
             }
             // nIndex advances for every item, so it matches the zero-based position in enumeration
@@ -135,19 +134,19 @@ public static class UtilityEnumerableOverrides
 
         int nIndexOfMax = -1;
         int nIndex = 0;
-        C ttLowestValue = default(C);
+        C ttHighestValue = default(C);
 
         //We use the first item in the dataset as the starting value for the comparison.
-        var first = sequence.First();
+        var largest = sequence.First();
 
         //Loop through each item of the sequence to work out which is the largest.
         foreach (var item in sequence)
         {
             //First check if nIndexOfMax is still at -1. If so, we assign the first index without a comparison,
             //otherwise we compare the item against the largest value found so far.
-            if (nIndexOfMax < 0 || item.CompareTo(first) > 0)
+            if (nIndexOfMax < 0 || item.CompareTo(largest) > 0)
             {
-                first = item;
+                largest = item;
                 nIndexOfMax = nIndex;
             }
             nIndex++;
@@ -169,10 +168,10 @@ public static class UtilityEnumerableOverrides
             //If it is the first item in the data set, seed the evaluation with this data, and mark that the loop should no longer seed.
             if (blSeed)
             {
-                first = item;
+                largest = item;
                 // The seed takes index 0, so a non-empty sequence never returns -1.
                 nIndexOfMax = nIndex;
-                ttLowestValue = keySelector(item);
+                ttHighestValue = keySelector(item);
                 blSeed = false;
             }
             else
@@ -180,12 +179,12 @@ public static class UtilityEnumerableOverrides
                 //Otherwise, compare the current item with the highest.
                 C ttCompareValue = keySelector(item);
                 // Equal keys keep the earliest index; keys 4, 9, 9 give index 1.
-                if (comparer.Compare(ttCompareValue, ttLowestValue) > 0)
+                if (comparer.Compare(ttCompareValue, ttHighestValue) > 0)
                 {
                     //If the item is higher than the highest, update the highest, the basis of the comparison value, and update the max index value.
-                    first = item;
+                    largest = item;
                     nIndexOfMax = nIndex;
-                    ttLowestValue = ttCompareValue;
+                    ttHighestValue = ttCompareValue;
                 }
             }
             nIndex++;

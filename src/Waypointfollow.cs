@@ -22,9 +22,8 @@ public class Waypointfollow : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// World position; the direction is taken on the next line.
-		Vector3 relativeWaypointposition = (waypoints[currentWaypoint].position);
-		Quaternion newrotation =  Quaternion.LookRotation(relativeWaypointposition - transform.position,Vector3.up);
+		Vector3 Targetwaypoint = waypoints[currentWaypoint].position;
+		Quaternion newrotation =  Quaternion.LookRotation(Targetwaypoint - transform.position,Vector3.up);
 
 		// Turns by Time.deltaTime * speed of the remaining angle each frame, so a higher speed
 		// turns faster.
@@ -42,8 +41,8 @@ public class Waypointfollow : MonoBehaviour {
 	{
 		// Target is flattened to the runner's height, so only horizontal distance counts toward
 		// the 0.05 reach radius.
-		Vector3 relativePurpose = transform.InverseTransformPoint(new Vector3 (waypoints [currentWaypoint].position.x,transform.position.y,waypoints [currentWaypoint].position.z));
-		if (relativePurpose.magnitude < 0.05f) {
+		Vector3 relativePos = transform.InverseTransformPoint(new Vector3 (waypoints [currentWaypoint].position.x,transform.position.y,waypoints [currentWaypoint].position.z));
+		if (relativePos.magnitude < 0.05f) {
 			currentWaypoint = (currentWaypoint + 1) % waypoints.Count;
 		}
 	}
