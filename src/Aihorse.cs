@@ -60,9 +60,8 @@ public class Aihorse : MonoBehaviour
 		// The collider height is read from the level's curve at a random point in 0..2.
 		float time = Random.Range(0f, 2f);
 		minvalue = time;
-		float value = Present.Evaluate(time);
-		maxvalue =  Present.Evaluate(time);
-		mycollider.height = value;
+		maxvalue = Present.Evaluate(time);
+		mycollider.height = maxvalue;
 	}
 	IEnumerator Jump()
 	{

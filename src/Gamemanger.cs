@@ -74,8 +74,7 @@ public class Gamemanger : MonoBehaviour {
 		//Make black alpha disable
 		blackalpha.SetActive(false);
 		//stop timer at start
-		Timer countTimer = Gametimer.GetComponent<Timer>();
-		countTimer.enabled = false;
+		Gametimer.GetComponent<Timer>().enabled = false;
 		
 		//gameover screen is disable 
 		gameoverscreen.SetActive(false);
@@ -122,16 +121,14 @@ public class Gamemanger : MonoBehaviour {
 		}
 		timer.text = "Go...";
 		yield return new WaitForSeconds(0.5f);
-		Timer temp = Gametimer.GetComponent<Timer>();
 		// The clock starts before the timer is enabled, so its first Update measures from now.
 		Timer.timer_ref.Starttime();
-		temp.enabled = true;
+		Gametimer.GetComponent<Timer>().enabled = true;
 		for(int i = 0 ; i < horses.Count ; i ++)
 		{
 			Animator anim = horses[i].GetComponent<Animator>();
 			anim.SetBool("Startrace",true);
-			Horsemoment Horsemoment = horses[i].GetComponent<Horsemoment>();
-			Horsemoment.enabled = true;
+			horses[i].GetComponent<Horsemoment>().enabled = true;
 			
 		}
 		timer.gameObject.SetActive(false);
@@ -174,7 +171,6 @@ public class Gamemanger : MonoBehaviour {
 		gameover = true;
 		//Disable all Scoreboard behavoiur
 		scorebaord.SetActive(false);
-		int index = 0;
 		//Set Here Player info
 		UILabel Playername = Playeranklable.gameObject.transform.Find("Name").GetComponent<UILabel>();
 		Playername.text = "You";
@@ -235,7 +231,6 @@ public class Gamemanger : MonoBehaviour {
 				interstitial.Show();
 			}
 			Debug.Log("KM: Game Ended");
-			index ++;
 		}
 	}
 	static float lastAdTime = -200f;
