@@ -172,7 +172,7 @@ public class Gamemanger : MonoBehaviour {
 		//Disable all Scoreboard behavoiur
 		scorebaord.SetActive(false);
 		//Set Here Player info
-		UILabel Playername = Playeranklable.gameObject.transform.Find("Name").GetComponent<UILabel>();
+		UILabel Playername = Playeranklable.transform.Find("Name").GetComponent<UILabel>();
 		Playername.text = "You";
 		UILabel Playerfaults = Playeranklable.transform.Find("Fault").GetComponent<UILabel>();
 		Playerfaults.text = string.Empty + Faultscount;

@@ -27,7 +27,7 @@ public class Horsemoment : MonoBehaviour
 		mytransform = transform;
 		for (int i=0; i < waypointparent.transform.childCount; i++) 
 		{
-			waypoints.Add(waypointparent.transform.GetChild(i).transform);
+			waypoints.Add(waypointparent.transform.GetChild(i));
 		}
 	}
 

@@ -36,7 +36,7 @@ public class Hurdles : MonoBehaviour
 		// Slows the horse 0.1 s after contact.
 		yield return new WaitForSeconds(0.1f);
 		// Root lookup, since the collider may sit on a child bone.
-		Horsemoment horsemoment = horse.gameObject.transform.root.GetComponent<Horsemoment>();
+		Horsemoment horsemoment = horse.transform.root.GetComponent<Horsemoment>();
 		horsemoment.Decreasespeed();
 		yield return new WaitForSeconds(2f);
 		hitdection = false;

@@ -28,7 +28,7 @@ public class Jumpdection : MonoBehaviour
 	IEnumerator Increasespeed(GameObject horse)// increrse horse speed
 	{
 		yield return new WaitForSeconds(0.1f);
-		Horsemoment horsemoment = horse.gameObject.transform.root.GetComponent<Horsemoment>();
+		Horsemoment horsemoment = horse.transform.root.GetComponent<Horsemoment>();
 		horsemoment.Incresespeed();
 		yield return new WaitForSeconds(2f);
 		hitdection = false;

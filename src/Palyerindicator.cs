@@ -17,7 +17,7 @@ public class Palyerindicator : MonoBehaviour {
 	void Update () 
 	{
 		mytrans.Rotate(Vector3.up*rotationspeed*Time.deltaTime);
-		pos.y = hip.transform.localPosition.y + Gap;
+		pos.y = hip.localPosition.y + Gap;
 		mytrans.localPosition = pos;
 	}
 }

@@ -76,7 +76,7 @@ public class Scrollbutton: MonoBehaviour {
 	{
 		for (int i=0; i<Collections.Count; i++) 
 		{
-			TweenPosition.Begin(Collections[i],movespeed,new Vector3(Collections[i].transform.localPosition.x + gap ,Collections[i].transform.localPosition.y,Collections[i].transform.localPosition.z));;
+			TweenPosition.Begin(Collections[i],movespeed,new Vector3(Collections[i].transform.localPosition.x + gap ,Collections[i].transform.localPosition.y,Collections[i].transform.localPosition.z));
 		}
 	}
 
@@ -113,7 +113,7 @@ public class Scrollbutton: MonoBehaviour {
 	}
 	public void play()
 	{
-		camera.transform.localPosition = new Vector3 (17.0f,40.0f,camera.transform.localPosition.z);
+		camera.localPosition = new Vector3 (17.0f,40.0f,camera.localPosition.z);
 	}
 
 	public void Help()

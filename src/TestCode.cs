@@ -16,7 +16,7 @@ public class TestCode : MonoBehaviour
 		// "2".
 		for (int i = 0; i < transform.childCount; i++) 
 		{
-			waypoints.Add(transform.GetChild(i).transform);
+			waypoints.Add(transform.GetChild(i));
 			waypoints[i].name = string.Empty + i;
 		}
 	}

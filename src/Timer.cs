@@ -23,10 +23,10 @@ public class Timer : MonoBehaviour {
 	void Update () 
 	{	//Calculated time in minutes and seconds
 		Totaltime = Time.time - startTime;
-		Minutes = ((int)Totaltime/60);
-		Seconds = ((int)Totaltime%60);
+		Minutes = (int)Totaltime/60;
+		Seconds = (int)Totaltime%60;
 		// The third field is Totaltime*60 mod 60, so 75.5 s shows "1:15:30".
-		millsecounds =((int)(Totaltime*60%60));
+		millsecounds =(int)(Totaltime*60%60);
 		gametime.text = string.Empty  + Minutes+":"+ Seconds+":"+millsecounds;
 	}
 }

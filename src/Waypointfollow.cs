@@ -16,7 +16,7 @@ public class Waypointfollow : MonoBehaviour {
 	void Start () {
 	// Runners visit waypoints in the child order under waypointparent, and start over after the last.
 	for (int i = 0 ; i < waypointparent.transform.childCount; i++) {
-				waypoints.Add (waypointparent.transform.GetChild (i).transform);
+				waypoints.Add (waypointparent.transform.GetChild (i));
 		}
 	}
 	

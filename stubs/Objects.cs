@@ -43,8 +43,6 @@ namespace UnityEngine
 			transform = AddComponent<Transform>();
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public bool activeInHierarchy
 		{
 			get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
