@@ -7,11 +7,6 @@ using System.Collections;
 [RequireComponent(typeof(Horsemoment))]
 public class Aihorse : MonoBehaviour 
 {
-	/// <summary>
-	/// The rider profile is picked at random from the whole Horsedata array, so that array must not
-	/// be empty. Dividing by 30 sets the refill rate: stamina 0.6 gives 0.02 per second, so a
-	/// refill from 0 to 1 takes 50 s.
-	/// </summary>
 	Animator anim;
 	public float random;
 	private float minvalue;
@@ -28,6 +23,11 @@ public class Aihorse : MonoBehaviour
 	public int success;
 	[HideInInspector]
 	public int fault;
+	/// <summary>
+	/// The rider profile is picked at random from the whole Horsedata array, so that array must not
+	/// be empty. Dividing by 30 sets the refill rate: stamina 0.6 gives 0.02 per second, so a
+	/// refill from 0 to 1 takes 50 s.
+	/// </summary>
 	void Start () 
 	{
 		currenthorsestamia = Horsedata.horsedata_ref.horseproperties[Random.Range(0,Horsedata.horsedata_ref.horseproperties.Length)].stamina/30;
