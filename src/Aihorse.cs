@@ -9,8 +9,8 @@ public class Aihorse : MonoBehaviour
 {
 	Animator anim;
 	public float random;
-	private float minvalue;
-	private float maxvalue;
+	private float jumptime;
+	private float jumpheight;
 	private float stamina = 1f;
 	CapsuleCollider mycollider;
 	public AnimationCurve Perfect = new AnimationCurve();
@@ -59,9 +59,9 @@ public class Aihorse : MonoBehaviour
 	{
 		// The collider height is read from the level's curve at a random point in 0..2.
 		float time = Random.Range(0f, 2f);
-		minvalue = time;
-		maxvalue = Present.Evaluate(time);
-		mycollider.height = maxvalue;
+		jumptime = time;
+		jumpheight = Present.Evaluate(time);
+		mycollider.height = jumpheight;
 	}
 	IEnumerator Jump()
 	{

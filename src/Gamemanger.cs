@@ -35,7 +35,7 @@ public class Gamemanger : MonoBehaviour {
 	public List<int> aihorsefaultdection = new List<int>();
 	int horsecount;
 	public List<string> horsenames = new List<string>();
-	string Getplayertime;
+	string finishtime;
 	static InterstitialAd interstitial;
 
 	void Start () {
@@ -149,7 +149,7 @@ public class Gamemanger : MonoBehaviour {
 			// Only the collider named bind_pelvis01 counts, so the player's other Player-tagged
 			// colliders don't add arrivals.
 			horsecount++;
-			Getplayertime = string.Empty + Timer.timer_ref.Minutes +":"+Timer.timer_ref.Seconds +":"+ Timer.timer_ref.millsecounds;
+			finishtime = string.Empty + Timer.timer_ref.Minutes +":"+Timer.timer_ref.Seconds +":"+ Timer.timer_ref.millsecounds;
 		}
 		//gameover is horse count > 4
 		if(horsecount > 4 && !gameover)
@@ -177,7 +177,7 @@ public class Gamemanger : MonoBehaviour {
 		UILabel Playerfaults = Playeranklable.transform.Find("Fault").GetComponent<UILabel>();
 		Playerfaults.text = string.Empty + Faultscount;
 		UILabel Playertime = Playeranklable.transform.Find("Time").GetComponent<UILabel>();
-		Playertime.text = Getplayertime;
+		Playertime.text = finishtime;
 		//Enable Gameover Screen
 		gameoverscreen.SetActive(true);
 		//Here Game set horse rank
